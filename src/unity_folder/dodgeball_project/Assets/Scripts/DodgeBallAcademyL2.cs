@@ -1,0 +1,30 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using MLAgents;
+
+
+public class DodgeBallAcademyL2 : Academy
+{
+    public int blueTeamScore;
+    public int redTeamScore;
+    public Text blueTeamScoreText;
+    public Text redTeamScoreText;
+    public PlayerScriptL2 trainScript;
+    // Start is called before the first frame update
+    void Start()
+    {
+
+
+    }
+
+    public override void AcademyReset()
+    {
+    }
+
+    public override void AcademyStep()
+    {
+        trainScript.rewardTimeStep();
+    }
+
+}
