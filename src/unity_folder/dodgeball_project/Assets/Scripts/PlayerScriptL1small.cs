@@ -62,6 +62,7 @@ public class PlayerScriptL1small : Agent
 		teamBall.transform.position = new Vector3(UnityEngine.Random.Range(-2, 2), 0.5f, UnityEngine.Random.Range(-2, 2));
 		
 		previousPosition = transform.position;
+		previousDistanceAway = Vector3.Distance(teamBallRb.transform.position, previousPosition);
 	}
 	
 	public override void CollectObservations()
