@@ -128,6 +128,8 @@ public class LevelTests
 		Place(blue[0], -5.5f, 0.5f);
 		Place(blue[1], -9.5f, -9.5f);
 		Example.Step(' ');
+		// Blue's ray to its right sees the red agent, 5 away.
+		Assert.Equal(new float[] { 0, 0, 0, 0, 1, 0, 5f / 2000 }, blueAgent.vectorObservations.GetRange(0, 7), new FloatComparer());
 		Example.Step('w');
 		Assert.False(redAgent.IsDone());
 		Assert.Equal(0f, redAgent.GetReward());

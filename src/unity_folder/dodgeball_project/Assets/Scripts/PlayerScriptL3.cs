@@ -16,7 +16,7 @@ public class PlayerScriptL3 : Agent
 	private float previousDistanceAway;
 	private int nRayCasts;
 	private float[] rayAngles;
-	private string[] detectableObjects = new string[] { "ball", "oppBall", "wall", "blueAgent"};
+	private string[] detectableObjects = new string[] { "ball", "oppBall", "wall", "blueAgent", "redAgent"};
     // Start is called before the first frame update
     void Start()
     {
