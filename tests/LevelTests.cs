@@ -1,5 +1,5 @@
-// The jobs, each through the example's own scene and the engine's fixed step. The scene is static state, so all
-// tests stand in this one class and none runs in parallel with another.
+// A test per level and for keyboard play, each through the example's own scene and the engine's fixed step. The
+// scene is static state, so all tests stand in this one class and none runs in parallel with another.
 using System;
 using System.Collections.Generic;
 using MLAgents;
